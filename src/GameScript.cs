@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// The game's core script, which CustomTimer.coreLink points at; nothing here calls a member of it.
+public class GameScript : MonoBehaviour {
+}
