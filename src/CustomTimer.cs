@@ -52,9 +52,7 @@ public class CustomTimer : MonoBehaviour {
 		// With no stored key the end is now, so the timer starts out expired.
 		unbiasedTimerEndTimestamp = ReadTimestamp(timerKey, DateTime.Now);
 
-		// This is now minus end, so the result is negative while time remains; 30 seconds left
-		// returns -30.
-		TimeSpan remainingTime = DateTime.Now - unbiasedTimerEndTimestamp;
+		TimeSpan remainingTime = unbiasedTimerEndTimestamp - DateTime.Now;
 
 		// Immediately update the textfields
 		Update();

@@ -57,4 +57,10 @@ public class CustomTimerTests {
 		Call(timer, "Update");
 		Assert.Equal("03:19", timer.observers[0].textField.text);
 	}
+
+	[Fact]
+	public void InitReturnsTimeLeftAfterRestart() {
+		Timer("testInit").Reset(30);
+		Assert.InRange(Timer("testInit").Init(), 29, 30);
+	}
 }
