@@ -33,8 +33,8 @@ public class CustomTimer : MonoBehaviour {
 	/// Starts equal to TICKS_PER_UPDATE so the first Update recomputes; after that labels refresh
 	/// once every 60 frames.
 	/// </summary>
-	private int tick = 60;
-	private int TICKS_PER_UPDATE = 60;
+	private int tick = TICKS_PER_UPDATE;
+	private const int TICKS_PER_UPDATE = 60;
 
 	// Setter for unbiased timer. Use this to alter the time of the timer
 	public void Reset(int seconds) {
